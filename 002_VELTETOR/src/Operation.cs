@@ -225,7 +225,7 @@ namespace VELTETOR
                             // recorded there in 图纸合并信息.xml.
                             File.Move(r.DwgFile, dir + "\\" + Path.GetFileName(r.DwgFile));
                         }
-                        XElement sonele = new XElement("子图形文件", dir);
+                        XElement sonele = new XElement("子图形文件", newPath);
                         ele.Add(sonele);
                         // The insertion offset adds each region's minPoint.X plus 50 to a running
                         // total, so regions with minPoint.X of 0, 420 and 100 are inserted at X =

@@ -10,6 +10,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using HTARX;
 
 using mdb = Autodesk.AutoCAD.DatabaseServices.Database;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using Autodesk.AutoCAD.Interop.Common;
 using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.EditorInput;
@@ -24,7 +25,7 @@ namespace VELTETOR
                 string strTarRun = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 // The template lives in a ModFile folder beside the assembly's parent folder, not
                 // inside the assembly folder itself.
-                strTarRun = strTarRun.Substring(0, strTarRun.LastIndexOf("\\")) + "\\ModFile\\base.dwg";
+                strTarRun = strTarRun.Substring(0, strTarRun.LastIndexOf(Path.DirectorySeparatorChar)) + "\\ModFile\\base.dwg";
                 if (File.Exists(strTarRun))
                 {
                     // Inserting the template as a block brings its "_ht" text style into the
