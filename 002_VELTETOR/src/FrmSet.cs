@@ -24,7 +24,7 @@ namespace VELTETOR
             FrameXmlPath = GetAssemblyPath();
             // ModFile sits beside the assembly's folder, so an assembly in ...\Tools\bin reads
             // ...\Tools\ModFile\HistoryData.xml.
-            FrameXmlPath = FrameXmlPath.Substring(0, FrameXmlPath.LastIndexOf(@"\")) + @"\ModFile" ;
+            FrameXmlPath = FrameXmlPath.Substring(0, FrameXmlPath.LastIndexOf(Path.DirectorySeparatorChar)) + @"\ModFile" ;
             xmlInfo = FrameXmlPath + @"\HistoryData.xml";
         }
         private Hashtable activeht = new Hashtable();
