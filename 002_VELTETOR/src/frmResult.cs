@@ -427,7 +427,19 @@ namespace VELTETOR
         /// <param name="GuidID"></param>
         private void ShowFieldProperty(string GuidID)
         {
-
+            LevelField field = GetSelectField(GuidID);
+            if (field == null) return;
+            string info = string.Format("{0}: {1}\r\n", field.Name, field.Value);
+            foreach (AnalyField analy in field.AnaFileds)
+            {
+                info += string.Format("{0}: {1}\r\n", analy.Name, analy.Text);
+            }
+            // A drawing row also shows where its split file came from.
+            if (!IsHasChild(field))
+            {
+                info += string.Format("{0}: {1}\r\n{2}: {3}\r\n{4}: {5}\r\n{6}: {7}\r\n", "原文件", field.dwgInfo.dwgOldName, "拆分文件", field.dwgInfo.dwgSaveName, "图幅", field.dwgInfo.dwgSize, "区域", field.dwgInfo.Region);
+            }
+            MessageBox.Show(info, "属性");
         }
         /// <summary>
         /// 打开对应图的实体
