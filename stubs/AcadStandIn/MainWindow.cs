@@ -105,6 +105,9 @@ namespace AcadStandIn
         public static void Main(string[] args)
         {
             WinApp.EnableVisualStyles();
+            // Like the host, an exception in an add-in window's message handling is reported and the
+            // program goes on (without a handler Mono closes every window).
+            WinApp.ThreadException += delegate (object s, System.Threading.ThreadExceptionEventArgs e) { Console.WriteLine(e.Exception.Message); };
             MainWindow window = new MainWindow();
             AcApp.MainWindow = window;
             bool opened = false;
