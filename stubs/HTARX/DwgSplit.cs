@@ -86,13 +86,18 @@ namespace HTARX
             return (e.MaxPoint.X - e.MinPoint.X) * (e.MaxPoint.Y - e.MinPoint.Y);
         }
 
-        /// <summary>The first scale of Template.ScaleList at which the frame's short side is an A0-A4 short side (within 0.5 mm on paper); else 0.</summary>
+        /// <summary>
+        /// The first scale of Template.ScaleList at which the frame is an A0-A4 sheet: its short side
+        /// that sheet's short side (within 0.5 mm on paper) and its long side at least the sheet's
+        /// long side (longer when extended); else 0.
+        /// </summary>
         private static double MatchScale(Extents3d frame)
         {
-            double shortSide = Math.Min(frame.MaxPoint.X - frame.MinPoint.X, frame.MaxPoint.Y - frame.MinPoint.Y);
-            double[] sizes = { 841, 594, 420, 297, 210 };
+            double w = frame.MaxPoint.X - frame.MinPoint.X, h = frame.MaxPoint.Y - frame.MinPoint.Y;
+            double shortSide = Math.Min(w, h), longSide = Math.Max(w, h);
+            double[][] sheets = { new double[] { 841, 1189 }, new double[] { 594, 841 }, new double[] { 420, 594 }, new double[] { 297, 420 }, new double[] { 210, 297 } };
             foreach (double scale in Template.ScaleList)
-                if (scale > 0 && sizes.Any(s => Math.Abs(shortSide / scale - s) <= 0.5))
+                if (scale > 0 && sheets.Any(s => Math.Abs(shortSide / scale - s[0]) <= 0.5 && longSide / scale >= s[1] - 0.5))
                     return scale;
             return 0;
         }

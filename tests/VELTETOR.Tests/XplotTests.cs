@@ -145,13 +145,13 @@ namespace VELTETOR.Tests
         {
             TestHost.Start();
             string dir = TestHost.TempFolder("xplotframes");
-            string a = Dwg(dir, "图", Frame(3000, 1, "x", w: 1000, h: 700), Frame(0, 5, "x"), Frame(5000, 1, "x", layer: "0"), Frame(2500, 1, "x"));
+            string a = Dwg(dir, "图", Frame(3000, 1, "x", w: 1000, h: 700), Frame(-50000, 100, "x"), Frame(5000, 1, "x", layer: "0"), Frame(2500, 1, "x"));
             Set(new List<string> { a }, Operation.DwgPlotSaveType.SelectPath, dir, info: false);
             Start();
 
             Assert.Equal(new[] { "图.dwg", "图/图-0.dwg", "图/图-1.dwg", "图/图.dwg", "图/拆分信息.xml" }, Files(dir));
             XElement[] f = XDocument.Load(Path.Combine(dir, "图", "拆分信息.xml")).Root.Elements("文件").ToArray();
-            Assert.Equal(new[] { "(0,0,0),(2100,1485,0)|5|A3", "(2500,0,0),(2920,297,0)|1|A3", "(3000,0,0),(4000,700,0)|0|未匹配" },
+            Assert.Equal(new[] { "(-50000,0,0),(-8000,29700,0)|100|A3", "(2500,0,0),(2920,297,0)|1|A3", "(3000,0,0),(4000,700,0)|0|未匹配" },
                 f.Select(e => e.Element("范围").Value + "|" + e.Element("绘图比例").Value + "|" + e.Element("图幅").Value));
             Assert.Equal(new[] { "图.dwg", "图-0.dwg", "图-1.dwg" }, f.Select(e => Path.GetFileName(N((string)e.Attribute("文件路径")))));
         }
