@@ -33,8 +33,8 @@ namespace VELTETOR
           InitializeComponent();
           Fds = fds;
           // Cuts GetAppPath() at its last backslash and appends the file path, so "C:\A\B" gives
-          // "C:\A\modfile\FieldsAndLevels.xml". A value with no backslash makes Substring throw.
-          XmlConfig = HTARX.Tools.GetAppPath().Substring(0, HTARX.Tools.GetAppPath().LastIndexOf("\\")) + @"\modfile\FieldsAndLevels.xml";
+          // "C:\A\ModFile\FieldsAndLevels.xml". A value with no backslash makes Substring throw.
+          XmlConfig = HTARX.Tools.GetAppPath().Substring(0, HTARX.Tools.GetAppPath().LastIndexOf("\\")) + @"\ModFile\FieldsAndLevels.xml";
           tsLabel.Text = string.Format("当前版本名：{0}", classname);
           ClassName = classname;
           // The order matters. GetLevels clears template bindings that are not in Dcs, so Dcs must
