@@ -226,17 +226,17 @@ namespace HTARX
             internal string Ver;
             internal double Scale = 1;
             internal Point3d Position;
-            private bool portrait;
 
             private double Margin(double[] spacing, int index)
             {
                 return spacing != null && spacing.Length > index ? spacing[index] : 0;
             }
 
-            internal double Left { get { return Margin(portrait ? VFrmSpacing : HFrmSpacing, 0); } }
-            internal double Right { get { return Margin(portrait ? VFrmSpacing : HFrmSpacing, 1); } }
-            internal double Top { get { return Margin(portrait ? HFrmSpacing : VFrmSpacing, 0); } }
-            internal double Bottom { get { return Margin(portrait ? HFrmSpacing : VFrmSpacing, 1); } }
+            // The binding margin stays on the left in either orientation.
+            internal double Left { get { return Margin(HFrmSpacing, 0); } }
+            internal double Right { get { return Margin(HFrmSpacing, 1); } }
+            internal double Top { get { return Margin(VFrmSpacing, 0); } }
+            internal double Bottom { get { return Margin(VFrmSpacing, 1); } }
 
             /// <summary>A copy at the given scale, extension and orientation, its lower-left corner at position.</summary>
             internal FrameType Sized(double scale, int ext, bool turn, Point3d position)
@@ -246,7 +246,6 @@ namespace HTARX
                 c.Width = turn ? Height : longSide;
                 c.Height = turn ? longSide : Height;
                 c.ValA1 = ValA1 + ExtValA1 * ext;
-                c.portrait = turn;
                 c.Scale = scale;
                 c.Position = position;
                 return c;
