@@ -99,7 +99,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
             if (!File.Exists(fileName)) throw new AcException(ErrorStatus.FilerError, "File not found: " + fileName);
             Database db = new Database(false, true);
             db.ReadDwgFile(fileName, FileShare.Read, true, null);
-            return Activate(new Document(db, forReadOnly));
+            return Activate(new Document(db));
         }
 
         /// <summary>A new empty drawing, named DrawingN.dwg in the working folder.</summary>
@@ -107,7 +107,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             Database db = new Database(true, true);
             db.Filename = Path.GetFullPath("Drawing" + (++untitled) + ".dwg");
-            return Activate(new Document(db, false));
+            return Activate(new Document(db));
         }
 
         private Document Activate(Document doc)
@@ -139,17 +139,15 @@ namespace Autodesk.AutoCAD.ApplicationServices
         private readonly Editor editor;
         private readonly Interop.AcadDocument acadDocument;
 
-        internal Document(Database db, bool readOnly)
+        internal Document(Database db)
         {
             Database = db;
-            IsReadOnly = readOnly;
             editor = new Editor(this);
             acadDocument = new Interop.AcadDocument(this);
         }
 
         public Database Database { get; private set; }
         public Editor Editor { get { return editor; } }
-        public bool IsReadOnly { get; private set; }
         public string Name { get { return Database.Filename; } }
 
         /// <summary>The drawing's automation object; cast it to Interop.AcadDocument.</summary>

@@ -583,15 +583,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static HostApplicationServices Current { get { return current; } }
 
-        public static Database WorkingDatabase
-        {
-            get
-            {
-                var doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
-                return doc == null ? null : doc.Database;
-            }
-        }
-
         /// <summary>The host's Fonts folder, beside the host program.</summary>
         public static string FontsFolder
         {

@@ -95,11 +95,6 @@ namespace Autodesk.AutoCAD.Geometry
             cells = values;
         }
 
-        public static Matrix3d Identity
-        {
-            get { return new Matrix3d(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }); }
-        }
-
         public double this[int row, int column]
         {
             get { return cells == null ? (row == column ? 1 : 0) : cells[row * 4 + column]; }
@@ -141,14 +136,6 @@ namespace Autodesk.AutoCAD.Geometry
                     for (int k = 0; k < 4; k++)
                         values[r * 4 + c] += a[r, k] * b[k, c];
             return new Matrix3d(values);
-        }
-
-        public override string ToString()
-        {
-            string[] rows = new string[4];
-            for (int r = 0; r < 4; r++)
-                rows[r] = string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3})", this[r, 0], this[r, 1], this[r, 2], this[r, 3]);
-            return "(" + string.Join(",", rows) + ")";
         }
     }
 }

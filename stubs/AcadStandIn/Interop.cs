@@ -82,8 +82,6 @@ namespace Autodesk.AutoCAD.Interop
     {
         private readonly List<AcadMenuGroup> groups = new List<AcadMenuGroup> { new AcadMenuGroup("ACAD") };
 
-        public int Count { get { return groups.Count; } }
-
         public AcadMenuGroup Item(object index)
         {
             return groups[Convert.ToInt32(index)];
@@ -106,18 +104,11 @@ namespace Autodesk.AutoCAD.Interop
     {
         private readonly List<AcadPopupMenu> menus = new List<AcadPopupMenu>();
 
-        public int Count { get { return menus.Count; } }
-
         public AcadPopupMenu Add(string menuName)
         {
             AcadPopupMenu menu = new AcadPopupMenu(menuName);
             menus.Add(menu);
             return menu;
-        }
-
-        public AcadPopupMenu Item(object index)
-        {
-            return menus[Convert.ToInt32(index)];
         }
 
         public IEnumerator<AcadPopupMenu> GetEnumerator() { return menus.GetEnumerator(); }
@@ -128,13 +119,6 @@ namespace Autodesk.AutoCAD.Interop
     public class AcadMenuBar : IEnumerable<AcadPopupMenu>
     {
         internal readonly List<AcadPopupMenu> Menus = new List<AcadPopupMenu>();
-
-        public int Count { get { return Menus.Count; } }
-
-        public AcadPopupMenu Item(object index)
-        {
-            return Menus[Convert.ToInt32(index)];
-        }
 
         public IEnumerator<AcadPopupMenu> GetEnumerator() { return Menus.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -150,13 +134,6 @@ namespace Autodesk.AutoCAD.Interop
         }
 
         public string Name { get; private set; }
-        public int Count { get { return items.Count; } }
-        public bool OnMenuBar { get; private set; }
-
-        public AcadPopupMenuItem Item(object index)
-        {
-            return items[Convert.ToInt32(index)];
-        }
 
         /// <summary>Inserts at index; an index past the end appends.</summary>
         public AcadPopupMenuItem AddMenuItem(object index, string label, string macro)
@@ -181,7 +158,6 @@ namespace Autodesk.AutoCAD.Interop
             List<AcadPopupMenu> bar = AcadApplication.Instance.MenuBar.Menus;
             bar.Remove(this);
             bar.Insert(Math.Min(Math.Max(Convert.ToInt32(index), 0), bar.Count), this);
-            OnMenuBar = true;
             AcadApplication.Instance.OnMenuBarChanged();
         }
 
