@@ -155,7 +155,7 @@ namespace VELTETOR
             {
                 BlockReference blkRef = (BlockReference)trans.GetObject(id, OpenMode.ForRead);
                 BlockTableRecord btr = (BlockTableRecord)trans.GetObject(blkRef.BlockId, OpenMode.ForWrite);
-                Matrix3d mtx3d = Tools.getMatrix3d(btr.Origin, blkRef.Position, blkRef.Rotation, blkRef.ScaleFactors.X) * matrix3d;
+                Matrix3d mtx3d = Tools.getMatrix3d(curSpace.Origin, blkRef.Position, blkRef.Rotation, blkRef.ScaleFactors.X) * matrix3d;
                 if (btr.IsLayout)
                 {
                     matrix3dList.Add(mtx3d);

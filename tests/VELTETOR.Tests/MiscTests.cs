@@ -48,13 +48,13 @@ namespace VELTETOR.Tests
         [Fact]
         public void TraveBlock_gives_the_model_space_transform_of_each_reference_direct_or_nested()
         {
-            OpenDrawing("blocks.dwg", "BLOCK|Inner|0,0,0", "LINE|0|0,0,0|1,0,0", "ENDBLOCK",
-                "BLOCK|Outer|0,0,0", "INSERT|0|Inner|10,0,0|1|0", "ENDBLOCK",
+            OpenDrawing("blocks.dwg", "BLOCK|Inner|2,3,0", "LINE|0|0,0,0|1,0,0", "ENDBLOCK",
+                "BLOCK|Outer|10,10,0", "INSERT|0|Inner|10,0,0|1|0", "ENDBLOCK",
                 "BLOCK|*Model_Space|0,0,0", "INSERT|0|Outer|100,100,0|2|0", "INSERT|0|Inner|5,5,0|1|0", "ENDBLOCK");
 
             var ends = DwgOperation.TraveBlock("Inner").Select(m => new Point3d(1, 0, 0).TransformBy(m)).Select(p => p.X + "," + p.Y);
 
-            Assert.Equal(new[] { "122,100", "6,5" }, ends.OrderBy(s => s));
+            Assert.Equal(new[] { "4,2", "98,74" }, ends.OrderBy(s => s));
             Assert.Empty(DwgOperation.TraveBlock("None"));
         }
 
