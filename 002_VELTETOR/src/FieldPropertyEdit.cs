@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace VELTETOR
@@ -17,6 +18,8 @@ namespace VELTETOR
         public Hashtable HtLevels = new Hashtable();//原级别名=》新名
         public Hashtable HtRelations = new Hashtable();//级别名=》其分析字段
 
+        private static readonly MethodInfo CopyMethod = typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance);
+
         public FieldPropertyEdit()
         {
             InitializeComponent();
@@ -25,9 +28,10 @@ namespace VELTETOR
         private void FieldPropertyEdit_Load(object sender, EventArgs e)
         {
             Text = EdType == FieldEditType.AnaField ? "分析字段编辑" : "级别编辑";
-            //tag记下原名，确定时据此得出改名
-            foreach (object obj in SouceList)
+            //tag记下原名，确定时据此得出改名；编辑的是副本，取消时调用者的对象不变
+            for (int i = 0; i < SouceList.Count; i++)
             {
+                object obj = SouceList[i] = CopyMethod.Invoke(SouceList[i], null);
                 if (obj is AnaFieldDefine) ((AnaFieldDefine)obj).tag = ((AnaFieldDefine)obj).Name;
                 else ((LevFieldDefine)obj).tag = ((LevFieldDefine)obj).Name;
                 LbItems.Items.Add(obj);

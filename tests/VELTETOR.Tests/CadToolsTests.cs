@@ -46,14 +46,14 @@ namespace VELTETOR.Tests
             return Find<SplitContainer>(a, "splitContainer1").Panel2.Controls.Cast<Control>().Single();
         }
 
-        /// <summary>Clicks an edit button of the panel and drives the FieldPropertyEdit it opens, then OK.</summary>
-        private static void EditFields(SubClassDgv panel, string button, Action<FieldPropertyEdit> edit)
+        /// <summary>Clicks an edit button of the panel and drives the FieldPropertyEdit it opens, then OK or the button named.</summary>
+        private static void EditFields(SubClassDgv panel, string button, Action<FieldPropertyEdit> edit, string close = "BtnOk")
         {
             using (new Dialogs(f =>
             {
                 if (!(f is FieldPropertyEdit)) return false;
                 edit((FieldPropertyEdit)f);
-                Find<Button>(f, "BtnOk").PerformClick();
+                Find<Button>(f, close).PerformClick();
                 return true;
             }))
                 Click(panel, button);
@@ -121,6 +121,7 @@ namespace VELTETOR.Tests
                 ((AnaFieldDefine)f.SouceList[4]).LevelField = "日期级";
             });
             Assert.Equal(new[] { "项目名称", "图样" }, new[] { carriedField, carriedLevel });
+            EditFields(panel, "tsEditField", f => ((AnaFieldDefine)f.SouceList[3]).Name = "图名X", "BtnCancel");
             using (Dialogs d = new Dialogs())
             {
                 Click(panel, "toolStripSave");
