@@ -595,9 +595,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (!string.IsNullOrEmpty(fileName))
             {
                 if (File.Exists(fileName)) return Path.GetFullPath(fileName);
-                string inFonts = Path.Combine(FontsFolder, Path.GetFileName(fileName.Replace('\\', '/')));
-                if (File.Exists(inFonts)) return inFonts;
-                if (hint == FindFileHint.FontFile && !Path.HasExtension(inFonts) && File.Exists(inFonts + ".shx")) return inFonts + ".shx";
+                // The host runs on Windows: a name matches a file in the Fonts folder whatever its case.
+                string name = Path.GetFileName(fileName.Replace('\\', '/'));
+                foreach (string candidate in hint == FindFileHint.FontFile && !Path.HasExtension(name) ? new[] { name, name + ".shx" } : new[] { name })
+                {
+                    string inFonts = Directory.GetFiles(FontsFolder).FirstOrDefault(f => string.Equals(Path.GetFileName(f), candidate, StringComparison.OrdinalIgnoreCase));
+                    if (inFonts != null) return inFonts;
+                }
             }
             throw new AcException(ErrorStatus.FilerError, "File not found: " + fileName);
         }
