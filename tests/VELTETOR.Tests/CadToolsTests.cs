@@ -12,11 +12,6 @@ namespace VELTETOR.Tests
 {
     public class CadToolsTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         private static void Click(object owner, string item)
         {
             ((ToolStripItem)owner.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
@@ -36,14 +31,14 @@ namespace VELTETOR.Tests
         /// <summary>Selects the tree node at that path and returns the right-hand panel; no message may show.</summary>
         private static Control Select(CadtoolsAssiant a, params string[] path)
         {
-            TreeView tree = Find<TreeView>(a, "TvFrames");
+            TreeView tree = TestHost.Find<TreeView>(a, "TvFrames");
             TreeNode node = tree.Nodes[path[0]];
             foreach (string key in path.Skip(1)) node = node.Nodes[key];
             Dialogs d = new Dialogs();
             tree.SelectedNode = node;
             d.Dispose();
             Assert.Empty(d.Messages);
-            return Find<SplitContainer>(a, "splitContainer1").Panel2.Controls.Cast<Control>().Single();
+            return TestHost.Find<SplitContainer>(a, "splitContainer1").Panel2.Controls.Cast<Control>().Single();
         }
 
         /// <summary>Clicks an edit button of the panel and drives the FieldPropertyEdit it opens, then OK or the button named.</summary>
@@ -53,7 +48,7 @@ namespace VELTETOR.Tests
             {
                 if (!(f is FieldPropertyEdit)) return false;
                 edit((FieldPropertyEdit)f);
-                Find<Button>(f, close).PerformClick();
+                TestHost.Find<Button>(f, close).PerformClick();
                 return true;
             }))
                 Click(panel, button);
@@ -68,10 +63,10 @@ namespace VELTETOR.Tests
             Host.Run("CadTools");
             Assert.Single(Application.OpenForms.OfType<CadtoolsAssiant>());
 
-            ListView fields = Find<ListView>(Assert.IsType<SubClassDgv>(Select(a, "通用")), "Lv");
+            ListView fields = TestHost.Find<ListView>(Assert.IsType<SubClassDgv>(Select(a, "通用")), "Lv");
             Assert.Equal(new[] { "工程名称|工程", "子项|子项", "图号|图纸", "专业|图纸", "图名|图纸" },
                 fields.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.Group.Header));
-            ListView templates = Find<ListView>(Assert.IsType<TemplateInfo>(Select(a, "通用", "通用[简易]")), "LvTemplates");
+            ListView templates = TestHost.Find<ListView>(Assert.IsType<TemplateInfo>(Select(a, "通用", "通用[简易]")), "LvTemplates");
             Assert.Equal(new[] { "TK简易|图框图签|6", "目录|表格图签|2" },
                 templates.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
             TemplateTable table = Assert.IsType<TemplateTable>(Select(a, "通用", "通用[标准]", "图纸目录"));
@@ -92,10 +87,10 @@ namespace VELTETOR.Tests
             EditFields(panel, "tsEditField", f =>
             {
                 ((AnaFieldDefine)f.SouceList[0]).Name = "项目名称";
-                Find<ListBox>(f, "LbItems").SelectedIndex = 3;
-                Find<Button>(f, "BtnDel").PerformClick();
-                Find<Button>(f, "BtnAdd").PerformClick();
-                AnaFieldDefine added = (AnaFieldDefine)Find<PropertyGrid>(f, "PgItem").SelectedObject;
+                TestHost.Find<ListBox>(f, "LbItems").SelectedIndex = 3;
+                TestHost.Find<Button>(f, "BtnDel").PerformClick();
+                TestHost.Find<Button>(f, "BtnAdd").PerformClick();
+                AnaFieldDefine added = (AnaFieldDefine)TestHost.Find<PropertyGrid>(f, "PgItem").SelectedObject;
                 added.Name = "日期字段";
                 added.BindFiled = "日期";
             });
@@ -111,7 +106,7 @@ namespace VELTETOR.Tests
             {
                 carriedField = ((LevFieldDefine)f.SouceList[0]).BindField;
                 ((LevFieldDefine)f.SouceList[2]).Name = "图样";
-                Find<Button>(f, "BtnAdd").PerformClick();
+                TestHost.Find<Button>(f, "BtnAdd").PerformClick();
                 ((LevFieldDefine)f.SouceList[3]).Name = "日期级";
                 ((LevFieldDefine)f.SouceList[3]).BindField = "日期字段";
             });
@@ -178,15 +173,15 @@ namespace VELTETOR.Tests
                 "ATTDEF|0|Standard|-40,3,0|3|0|审核|王五", "ENDBLOCK", "BLOCK|*Paper_Space|0,0,0", "ENDBLOCK" });
             CadtoolsAssiant a = Open();
             Select(a, "通用", "通用[简易]");
-            ListBox names = Find<ListBox>(a, "LbTuQian");
+            ListBox names = TestHost.Find<ListBox>(a, "LbTuQian");
             Assert.Equal(new[] { "TK会签", "TK废弃" }, names.Items.Cast<string>().OrderBy(n => n, StringComparer.Ordinal));
 
             using (new Dialogs(f =>
             {
                 if (!(f is TuQianManagement)) return false;
-                DataGridView grid = Find<DataGridView>(f, "DgvTuQian");
+                DataGridView grid = TestHost.Find<DataGridView>(f, "DgvTuQian");
                 grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "TK废弃").Cells[0].Value = true;
-                Find<Button>(f, "btnDel").PerformClick();
+                TestHost.Find<Button>(f, "btnDel").PerformClick();
                 return true;
             }))
                 Click(a, "tsTuQian");
@@ -197,8 +192,8 @@ namespace VELTETOR.Tests
             using (new Dialogs(f =>
             {
                 if (!(f is ChooseType)) return false;
-                Find<RadioButton>(f, "RbFrame").Checked = true;
-                Find<Button>(f, "BtnOk").PerformClick();
+                TestHost.Find<RadioButton>(f, "RbFrame").Checked = true;
+                TestHost.Find<Button>(f, "BtnOk").PerformClick();
                 return true;
             }))
                 Click(a, "tsMakeTemplate");

@@ -15,14 +15,9 @@ namespace VELTETOR.Tests
     /// <summary>The frame command: FrmSet, its saved title-block sets, SelectFrame and DrawFrame.</summary>
     public class FrameTests
     {
-        private static T Get<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
         private static void SetValue(Form form, string field, string value)
         {
-            Get<DataGridView>(form, "dgvfrminfo").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == field).Cells[1].Value = value;
+            TestHost.Find<DataGridView>(form, "dgvfrminfo").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == field).Cells[1].Value = value;
         }
 
         /// <summary>Types frame; act drives the dialog, which is then closed with 取消. Returns the message boxes' texts.</summary>
@@ -40,7 +35,7 @@ namespace VELTETOR.Tests
                 }
                 else if (state == 2)
                 {
-                    Get<Button>(f, "btnCancel").PerformClick();
+                    TestHost.Find<Button>(f, "btnCancel").PerformClick();
                     return true;
                 }
                 return false;
@@ -66,11 +61,11 @@ namespace VELTETOR.Tests
             TestHost.Start();
             List<string> messages = RunFrame(f =>
             {
-                Get<ComboBox>(f, "cmbTKInfo").SelectedItem = "示例工程";
+                TestHost.Find<ComboBox>(f, "cmbTKInfo").SelectedItem = "示例工程";
                 SetValue(f, "图名", "二层平面图");
-                Get<RadioButton>(f, size).Checked = true;
-                Get<ComboBox>(f, "cmbFrmScale").SelectedItem = "100";
-                Get<Button>(f, "btnOK").PerformClick();
+                TestHost.Find<RadioButton>(f, size).Checked = true;
+                TestHost.Find<ComboBox>(f, "cmbFrmScale").SelectedItem = "100";
+                TestHost.Find<Button>(f, "btnOK").PerformClick();
             });
 
             Assert.Empty(messages);
@@ -106,8 +101,8 @@ namespace VELTETOR.Tests
             {
                 RunFrame(f =>
                 {
-                    Get<ComboBox>(f, "cmbFrmScale").SelectedItem = scale;
-                    Get<Button>(f, "btnOK").PerformClick();
+                    TestHost.Find<ComboBox>(f, "cmbFrmScale").SelectedItem = scale;
+                    TestHost.Find<Button>(f, "btnOK").PerformClick();
                 });
             }
             finally
@@ -158,10 +153,10 @@ namespace VELTETOR.Tests
             RunFrame(f =>
             {
                 SetValue(f, "图名", "二层平面图");
-                Get<ComboBox>(f, "cmbTKInfo").Text = "二号楼";
-                Get<Button>(f, "btnSave").PerformClick();
+                TestHost.Find<ComboBox>(f, "cmbTKInfo").Text = "二号楼";
+                TestHost.Find<Button>(f, "btnSave").PerformClick();
                 saved = XElement.Load(history).Element("CTKInfo");
-                Get<Button>(f, "btnDelete").PerformClick();
+                TestHost.Find<Button>(f, "btnDelete").PerformClick();
             });
 
             Func<XElement, string, string> value = (set, field) => (string)set.Elements("field").Single(x => (string)x.Attribute("name") == field).Attribute("value");
@@ -181,7 +176,7 @@ namespace VELTETOR.Tests
             File.WriteAllText(Path.Combine(TestHost.ModFile, "HistoryData.xml"), "<HistoryData><CTKInfo Active=\"\" /><TZMLInfo Active=\"\" /></HistoryData>");
             string before = string.Join("\n", Drawing());
 
-            List<string> messages = RunFrame(f => Get<Button>(f, "btnOK").PerformClick());
+            List<string> messages = RunFrame(f => TestHost.Find<Button>(f, "btnOK").PerformClick());
 
             Assert.Equal(new[] { "请从服务器上选择一个卷册文件，或是选择一个用户配置文件" }, messages);
             Assert.Equal(before, string.Join("\n", Drawing()));

@@ -97,8 +97,8 @@ namespace VELTETOR.Tests
             TestHost.Start();
             FrmResult result = new FrmResult { BindFields = Tree() };
             result.Show();
-            TreeView tree = (TreeView)result.Controls.Find("tvView", true)[0];
-            ListView list = (ListView)result.Controls.Find("lvInfo", true)[0];
+            TreeView tree = TestHost.Find<TreeView>(result, "tvView");
+            ListView list = TestHost.Find<ListView>(result, "lvInfo");
             Assert.Equal("P1", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
             Assert.Empty(tree.Nodes[0].Nodes[0].Nodes);
 

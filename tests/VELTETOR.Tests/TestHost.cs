@@ -73,6 +73,12 @@ namespace VELTETOR.Tests
             foreach (string d in Directory.GetDirectories(from)) CopyFolder(d, Path.Combine(to, Path.GetFileName(d)));
         }
 
+        /// <summary>The control of that name on the form or control, at any depth.</summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
         /// <summary>A new empty folder for a test's files.</summary>
         public static string TempFolder(string name)
         {

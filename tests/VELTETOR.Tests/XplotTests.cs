@@ -64,11 +64,6 @@ namespace VELTETOR.Tests
             return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => f.Substring(dir.Length + 1)).OrderBy(f => f, StringComparer.Ordinal).ToArray();
         }
 
-        static T Ctl<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         static string N(string path)
         {
             return path.Replace('\\', '/');
@@ -84,13 +79,13 @@ namespace VELTETOR.Tests
             using (Dialogs d = new Dialogs(f =>
             {
                 if (!(f is VelteTorPlotSet)) return true;
-                Ctl<CheckBox>(f, "chkPlot").Checked = true;
-                Ctl<CheckBox>(f, "chkPreView").Checked = true;
-                Ctl<RadioButton>(f, "rbFiles").Checked = true;
-                Ctl<ListBox>(f, "lstFiles").Items.AddRange(new object[] { a, b });
-                Ctl<RadioButton>(f, "rbSelect").Checked = true;
-                Ctl<TextBox>(f, "txtPath").Text = outDir;
-                Ctl<Button>(f, "btnStart").PerformClick();
+                TestHost.Find<CheckBox>(f, "chkPlot").Checked = true;
+                TestHost.Find<CheckBox>(f, "chkPreView").Checked = true;
+                TestHost.Find<RadioButton>(f, "rbFiles").Checked = true;
+                TestHost.Find<ListBox>(f, "lstFiles").Items.AddRange(new object[] { a, b });
+                TestHost.Find<RadioButton>(f, "rbSelect").Checked = true;
+                TestHost.Find<TextBox>(f, "txtPath").Text = outDir;
+                TestHost.Find<Button>(f, "btnStart").PerformClick();
                 return true;
             }))
             {
@@ -127,9 +122,9 @@ namespace VELTETOR.Tests
             Operation._splitsavePath = "";
             using (Dialogs d = new Dialogs(f =>
             {
-                Ctl<TextBox>(f, "txtPath").Text = dir;
-                Ctl<RadioButton>(f, "rbSelect").Checked = true;
-                Ctl<Button>(f, "btnCancel").PerformClick();
+                TestHost.Find<TextBox>(f, "txtPath").Text = dir;
+                TestHost.Find<RadioButton>(f, "rbSelect").Checked = true;
+                TestHost.Find<Button>(f, "btnCancel").PerformClick();
                 return true;
             }))
             {
@@ -201,7 +196,7 @@ namespace VELTETOR.Tests
             stop = delegate
             {
                 AcApp.DocumentManager.DocumentChanged -= stop;
-                Ctl<Button>(Operation.htPro, "btnStop").PerformClick();
+                TestHost.Find<Button>(Operation.htPro, "btnStop").PerformClick();
             };
             AcApp.DocumentManager.DocumentChanged += stop;
             Assert.Equal(new[] { "图形处理完毕！" }, Start());
