@@ -117,24 +117,19 @@ namespace HTARX
 
         public static ObjectId AddToModelSpace(Entity entity)
         {
-            Database db = Database;
-            using (Transaction tr = db.TransactionManager.StartTransaction())
-            {
-                BlockTable bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
-                BlockTableRecord ms = (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
-                ObjectId id = ms.AppendEntity(entity);
-                tr.AddNewlyCreatedDBObject(entity, true);
-                tr.Commit();
-                return id;
-            }
+            return AppendTo(((BlockTable)Database.BlockTableId.GetObject(OpenMode.ForRead))[BlockTableRecord.ModelSpace], entity);
         }
 
         public static ObjectId AddToCurrentSpace(Entity entity)
         {
-            Database db = Database;
-            using (Transaction tr = db.TransactionManager.StartTransaction())
+            return AppendTo(Database.CurrentSpaceId, entity);
+        }
+
+        private static ObjectId AppendTo(ObjectId spaceId, Entity entity)
+        {
+            using (Transaction tr = Database.TransactionManager.StartTransaction())
             {
-                BlockTableRecord space = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
+                BlockTableRecord space = (BlockTableRecord)tr.GetObject(spaceId, OpenMode.ForWrite);
                 ObjectId id = space.AppendEntity(entity);
                 tr.AddNewlyCreatedDBObject(entity, true);
                 tr.Commit();
