@@ -351,10 +351,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Entities.Add(entity);
             entity.Database = Database;
             entity.OwnerId = ObjectId;
-            foreach (AttributeReference a in entity is BlockReference ? ((BlockReference)entity).AttributeCollection.Items : new List<AttributeReference>())
+            BlockReference br = entity as BlockReference;
+            if (br != null)
             {
-                a.Database = Database;
-                a.OwnerId = entity.ObjectId;
+                foreach (AttributeReference a in br.AttributeCollection.Items)
+                {
+                    a.Database = Database;
+                    a.OwnerId = entity.ObjectId;
+                }
             }
             return entity.ObjectId;
         }
@@ -597,9 +601,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 if (File.Exists(fileName)) return Path.GetFullPath(fileName);
                 // The host runs on Windows: a name matches a file in the Fonts folder whatever its case.
                 string name = Path.GetFileName(fileName.Replace('\\', '/'));
+                string[] fonts = Directory.GetFiles(FontsFolder);
                 foreach (string candidate in hint == FindFileHint.FontFile && !Path.HasExtension(name) ? new[] { name, name + ".shx" } : new[] { name })
                 {
-                    string inFonts = Directory.GetFiles(FontsFolder).FirstOrDefault(f => string.Equals(Path.GetFileName(f), candidate, StringComparison.OrdinalIgnoreCase));
+                    string inFonts = fonts.FirstOrDefault(f => string.Equals(Path.GetFileName(f), candidate, StringComparison.OrdinalIgnoreCase));
                     if (inFonts != null) return inFonts;
                 }
             }

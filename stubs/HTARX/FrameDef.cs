@@ -297,13 +297,13 @@ namespace HTARX
                 Tools.AddToModelSpace(Rectangle(x, y, x + Width * s, y + Height * s, 0));
                 Tools.AddToModelSpace(Rectangle(x + Left * s, y + Bottom * s, x + (Width - Right) * s, y + (Height - Top) * s, 1));
                 Point3d corner = new Point3d(x + (Width - Right) * s, y + Bottom * s, 0);
+                // The values are written in the drawing's current text style.
+                string style = ((TextStyleTableRecord)Tools.Database.Textstyle.GetObject(OpenMode.ForRead)).Name;
                 foreach (string file in BlockFiles())
                 {
                     ObjectId blockId = Tools.GetBlockId(file);
                     BlockReference br = new BlockReference(corner, blockId) { Layer = FrameDef.FrameLayer, ScaleFactors = new Scale3d(s, s, s) };
                     Matrix3d m = br.BlockTransform;
-                    // The values are written in the drawing's current text style.
-                    string style = ((TextStyleTableRecord)Tools.Database.Textstyle.GetObject(OpenMode.ForRead)).Name;
                     BlockTableRecord btr = (BlockTableRecord)blockId.GetObject(OpenMode.ForRead);
                     foreach (ObjectId id in btr)
                     {
