@@ -69,13 +69,15 @@ namespace BrideRen
                 IntPtr windowDC = GetWindowDC(m.HWnd);
                 if (!(windowDC.ToInt32() == 0))
                 {
-                    Graphics graphics = Graphics.FromHdc(windowDC);
-                    SolidBrush brush = new SolidBrush(_textColor);
-                    SizeF sizeF = graphics.MeasureString(text, _textFont);
-                    // For example, a control 200 wide with a caption measuring 60 gives x = 70.
-                    float x = (Width - sizeF.Width) / 2f;
-                    float y = (Height - sizeF.Height) / 2f;
-                    graphics.DrawString(text, _textFont, brush, x, y);
+                    using (Graphics graphics = Graphics.FromHdc(windowDC))
+                    using (SolidBrush brush = new SolidBrush(_textColor))
+                    {
+                        SizeF sizeF = graphics.MeasureString(text, _textFont);
+                        // For example, a control 200 wide with a caption measuring 60 gives x = 70.
+                        float x = (Width - sizeF.Width) / 2f;
+                        float y = (Height - sizeF.Height) / 2f;
+                        graphics.DrawString(text, _textFont, brush, x, y);
+                    }
                     m.Result = IntPtr.Zero;
                     // Each DC taken with GetWindowDC must be handed back with ReleaseDC on every
                     // repaint.
