@@ -86,15 +86,15 @@ namespace VELTETOR
               // With no matching version the lists stay null, and the edit and save handlers treat
               // that as "no version".
               if (classnode == null) return;
-              // The lists exist before parsing, so a failure below leaves them partly filled
-              // rather than null.
+              // The lists exist before parsing; a failure below sets AnalyFieldList back to null,
+              // so a partly read version is treated as "no version" and is never saved.
               Levels = new List<string>();
               Fields = new List<string>();
               LvFieldList = new List<LevFieldDefine>();
               AnalyFieldList = new List<AnaFieldDefine>();
               foreach (XmlNode node in classnode.SelectSingleNode("分析字段").ChildNodes)
               {
-                  Fields.Add(Name = node.Attributes[0].Value);
+                  Fields.Add(node.Attributes[0].Value);
                   AnaFieldDefine def = new AnaFieldDefine()
                   {
                       Name = node.Attributes[0].Value,
@@ -124,6 +124,7 @@ namespace VELTETOR
           }
           catch (Exception ex)
           {
+              AnalyFieldList = null;
               MessageBox.Show(ex.Message,"Cad设计助手",MessageBoxButtons.OK,MessageBoxIcon.Warning);
           }
           
@@ -138,7 +139,8 @@ namespace VELTETOR
           // Set as soon as the editor opens, even if the dialog is then cancelled.
           IsChanged = true;
           AnaFieldDefine.ysFieldList = Dcs;
-          // HtLevels maps old level names to new ones from the last level edit. References are
+          // HtLevels maps old level names to new ones from the last level edit that were not yet
+          // pushed into the fields (the level edit pushes and clears them). References are
           // renamed before the existence check so they are not lost.
           if (HtLevels != null)
           {
@@ -178,6 +180,7 @@ namespace VELTETOR
               //显示分组
               ShowGroupView();
           }
+          fpe.Dispose();
       }
 
       private void tsEditLevel_Click(object sender, EventArgs e)
@@ -194,16 +197,19 @@ namespace VELTETOR
           {
               temp.Add(af.Name);
           }
-          // HtFields maps old analysis field names to new ones from the last field edit.
+          // HtFields maps old analysis field names to new ones from the last field edit. Each
+          // binding is renamed once, and the map is then cleared so a later edit does not apply
+          // it again.
           if (HtFields != null)
           {
               foreach (LevFieldDefine lf in LvFieldList)
               {
                   foreach (string key in HtFields.Keys)
                   {
-                      if (key == lf.BindField) lf.BindField = HtFields[key].ToString();
+                      if (key == lf.BindField) { lf.BindField = HtFields[key].ToString(); break; }
                   }
               }
+              HtFields.Clear();
           }
           // A binding to a missing analysis field is cleared rather than left dangling.
           for (int i = 0; i < LvFieldList.Count; i++)
@@ -230,14 +236,16 @@ namespace VELTETOR
                   Levels.Add(((LevFieldDefine)obj).Name);
               }
               // Level renames are pushed into the analysis fields so they stay in their groups.
-              foreach (string key in HtLevels.Keys)
+              // Each field is renamed once from its old name, so swapped or chained names stay
+              // apart, and the map is then cleared so the field edit does not apply it again.
+              foreach (AnaFieldDefine af in AnalyFieldList)
               {
-                  foreach (AnaFieldDefine af in AnalyFieldList)
+                  foreach (string key in HtLevels.Keys)
                   {
-                      if (af.LevelField == key)
-                          af.LevelField = HtLevels[key].ToString();
+                      if (af.LevelField == key) { af.LevelField = HtLevels[key].ToString(); break; }
                   }
               }
+              HtLevels.Clear();
               // An analysis field whose template binding equals a relation value takes that
               // relation's key as its level. If several keys share the value, the last one
               // enumerated wins.
@@ -257,6 +265,7 @@ namespace VELTETOR
               }
               ShowGroupView();
           }
+          fpe.Dispose();
       }
       /// <summary>
       /// 测试级别存储形式就是否存在错误

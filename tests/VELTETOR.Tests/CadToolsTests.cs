@@ -131,6 +131,26 @@ namespace VELTETOR.Tests
         }
 
         [Fact]
+        public void Swapped_level_names_keep_each_field_with_its_renamed_level_through_a_later_field_edit()
+        {
+            TestHost.Start();
+            CadtoolsAssiant a = Open();
+            SubClassDgv panel = (SubClassDgv)Select(a, "通用");
+            EditFields(panel, "tsEditLevel", f =>
+            {
+                ((LevFieldDefine)f.SouceList[1]).Name = "图纸";
+                ((LevFieldDefine)f.SouceList[2]).Name = "子项";
+            });
+            EditFields(panel, "tsEditField", f => { });
+            using (new Dialogs())
+                Click(panel, "toolStripSave");
+            XElement cls = XDocument.Load(Path.Combine(TestHost.ModFile, "FieldsAndLevels.xml")).Root.Elements("ClassName").Single();
+            Assert.Equal(new[] { "工程名称|工程", "子项|图纸", "图号|子项", "专业|子项", "图名|子项" },
+                cls.Element("分析字段").Elements().Select(e => (string)e.Attribute("Name") + "|" + (string)e.Attribute("LevelField")));
+            Close(a);
+        }
+
+        [Fact]
         public void TemplateTable_writes_frame_xml_only_past_its_checks_and_previews_its_blocks()
         {
             TestHost.Start();
