@@ -179,12 +179,16 @@ namespace VELTETOR
                         }
                     }
                 }
-                // The current drawing stays open, and batch drawings are closed without saving.
-                if (!IsCurrent) HTARX.Tools.Document.CloseAndDiscard();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                // The current drawing stays open, and batch drawings are closed without saving,
+                // also when their processing failed.
+                if (!IsCurrent) HTARX.Tools.Document.CloseAndDiscard();
             }
         }
 
@@ -194,6 +198,7 @@ namespace VELTETOR
         /// <param name="Mer"></param>
         public static void MergeEqualRegion(MergerRegion Mer)
         {
+            bool opened = false;
             try
             {
                 string bs = Path.GetDirectoryName(framefilepath) + "\\base.dwg";
@@ -201,6 +206,7 @@ namespace VELTETOR
                 // after SaveAs, so base.dwg itself is never changed and each merge starts from the
                 // same template.
                 Application.DocumentManager.Open(bs, true);
+                opened = true;
                 Point3d pt = new Point3d(0, 0, 0);
                 double x = 0;
                 string basePath = Path.GetDirectoryName(Mer.Regions[0].DwgFile) +"\\"+ Mer.Name+".dwg";
@@ -222,8 +228,9 @@ namespace VELTETOR
                         if (File.Exists(r.DwgFile))
                         {
                             // The split files move into the numbered merge folder, and each one is
-                            // recorded there in 图纸合并信息.xml.
+                            // recorded there in 图纸合并信息.xml and, by its new path, in 拆分信息.xml.
                             File.Move(r.DwgFile, dir + "\\" + Path.GetFileName(r.DwgFile));
+                            r.DwgFile = newPath;
                         }
                         XElement sonele = new XElement("子图形文件", newPath);
                         ele.Add(sonele);
@@ -236,10 +243,13 @@ namespace VELTETOR
                     HTARX.Tools.Database.SaveAs(basePath, Autodesk.AutoCAD.DatabaseServices.DwgVersion.Current);
                 }
                 HTARX.Tools.Document.CloseAndDiscard();
+                opened = false;
                 ele.Save(dir + "\\图纸合并信息.xml");
             }
             catch (System.Exception ex)
             {
+                // A failed merge still closes the base drawing, so the caller closes its own one.
+                if (opened) HTARX.Tools.Document.CloseAndDiscard();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -328,8 +338,9 @@ namespace VELTETOR
                     RegProByDirect(ds, rg);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -383,7 +394,7 @@ namespace VELTETOR
             {
                 // On failure the region still gets a unique file name marked "(异常)" so the save in
                 // finally has a target.
-                string newName = Split.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\" + Path.GetFileNameWithoutExtension(curfile) + "(异常)";
+                string newName = ds.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\" + Path.GetFileNameWithoutExtension(curfile) + "(异常)";
                 newName = GetNewName(newName, ".dwg");
                 rg.DwgFile = (string)newName;
             }
@@ -553,7 +564,7 @@ namespace VELTETOR
             catch
             {
                 // Failed regions are collected under 异常图纸 and named after the source drawing.
-                string newName = Split.SplitPath + "\\异常图纸\\" + Path.GetFileNameWithoutExtension(curfile);
+                string newName = ds.SplitPath + "\\异常图纸\\" + Path.GetFileNameWithoutExtension(curfile);
                 newName = GetNewName(newName, ".dwg");
                 rg.DwgFile = newName;
                 if (!Directory.Exists(Path.GetDirectoryName(rg.DwgFile)))
@@ -596,7 +607,7 @@ namespace VELTETOR
                         }
                     }
                     Template tp = new Template();
-                    string ln = "";
+                    List<string> ln = new List<string>();
                     foreach (string subversion in subClass)
                     {
                         FrameDef.CurFrameVer = subversion;
@@ -612,7 +623,7 @@ namespace VELTETOR
                                     string str = t.Name + "[" + t.Path + "]";
                                     if (!(ln.Contains(str)) && !string.IsNullOrEmpty(t.Name) && !string.IsNullOrEmpty(t.Path))
                                     {
-                                        ln += str + ",";
+                                        ln.Add(str);
                                         tp.DataCells.Add(t);
                                     }
 
@@ -674,7 +685,7 @@ namespace VELTETOR
             }
             catch
             {
-                string newName = Split.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\" + Path.GetFileNameWithoutExtension(curfile) + "(异常)";
+                string newName = ds.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\" + Path.GetFileNameWithoutExtension(curfile) + "(异常)";
                 newName = GetNewName(newName, ".dwg");
                 rg.DwgFile = (string)newName;
             }

@@ -168,6 +168,8 @@ namespace VELTETOR.Tests
             XElement m = XDocument.Load(Path.Combine(dir, "甲", "S-01", "图纸合并信息.xml")).Root;
             Assert.Equal(dir + "/甲/S-01.dwg", N((string)m.Attribute("合并后文件路径")));
             Assert.Equal(new[] { dir + "/甲/S-01/S-01.dwg", dir + "/甲/S-01/S-01-0.dwg" }, m.Elements("子图形文件").Select(e => N(e.Value)));
+            Assert.Equal(new[] { dir + "/甲/S-01/S-01.dwg", dir + "/甲/S-02.dwg", dir + "/甲/S-01/S-01-0.dwg" },
+                XDocument.Load(Path.Combine(dir, "甲", "拆分信息.xml")).Root.Elements("文件").Select(e => N((string)e.Attribute("文件路径"))));
         }
 
         [Fact]
