@@ -64,8 +64,9 @@ namespace VELTETOR
                 cmbAddLength.SelectedIndex = 1;
                 LoadLocationConfig();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -328,13 +328,13 @@ namespace VELTETOR
                     var CNode = new XElement("class", new XAttribute("name", sCName));
                     foreach (FrameData fd in datalist)
                     {
-                        // The match is by substring, so a frame whose Fname merely contains the
-                        // class name somewhere is also listed under that class.
-                        if (fd.Fname.IndexOf(sCName) < 0) continue;
-                        //第3级开始                       
+                        // A frame is listed under the class its Fname names before "[", and a
+                        // frame without a bracketed subclass gets an empty subclass name.
                         string[] classStr = fd.Fname.Split(new string[]{"[", "]"}, StringSplitOptions.RemoveEmptyEntries);
+                        if (classStr[0] != sCName) continue;
+                        //第3级开始                       
                         var SCNode = new XElement("subclass",
-                            new XAttribute("name", classStr[1]),
+                            new XAttribute("name", classStr.Length > 1 ? classStr[1] : ""),
                             new XAttribute("folder", fd.Fname));
                         var FramesNode = new XElement("frames", new XAttribute("Layer", "图框层"));
                         int i = 0;

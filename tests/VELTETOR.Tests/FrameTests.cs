@@ -145,6 +145,22 @@ namespace VELTETOR.Tests
         }
 
         [Fact]
+        public void SaveFrameTable_lists_each_version_under_its_own_class_only_with_or_without_a_subclass()
+        {
+            TestHost.Start();
+            string file = Path.Combine(TestHost.ModFile, "frame.xml");
+            FrameDef.FrameDefDocPath = file;
+            List<FrameData> data = new[] { "通用[标准]", "新通用[标准]", "专用" }.Select(v => new FrameData(v, FrameDef.Frames, FrameDef.Tables, FrameDef.Templets)).ToList();
+            using (Dialogs dialogs = new Dialogs())
+            {
+                XmlTemplate.SaveFrameTable(data, false);
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.Equal(new[] { "通用|标准|通用[标准]", "新通用|标准|新通用[标准]", "专用||专用" }, XDocument.Load(file).Root.Elements("class")
+                .SelectMany(c => c.Elements("subclass").Select(s => (string)c.Attribute("name") + "|" + (string)s.Attribute("name") + "|" + (string)s.Attribute("folder"))));
+        }
+
+        [Fact]
         public void Save_keeps_the_grid_as_a_new_set_and_delete_removes_it_again()
         {
             TestHost.Start();
@@ -180,6 +196,15 @@ namespace VELTETOR.Tests
 
             Assert.Equal(new[] { "请从服务器上选择一个卷册文件，或是选择一个用户配置文件" }, messages);
             Assert.Equal(before, string.Join("\n", Drawing()));
+        }
+
+        [Fact]
+        public void A_frame_xml_that_fails_to_load_is_reported_when_the_dialog_opens()
+        {
+            TestHost.Start();
+            File.WriteAllText(Path.Combine(TestHost.ModFile, "frame.xml"), "<frameDef Ver=\"1.0\"><class name=\"通用\">");
+
+            Assert.Single(RunFrame(f => { }));
         }
     }
 }
