@@ -100,12 +100,11 @@ namespace VELTETOR
             DataGridViewComboBoxCell pdelCell = (DataGridViewComboBoxCell)dgvTable["TotalPage", rowIndex];
             List<string> pclist = new List<string>();
 
-            // With zero fields the method returns before the lists are cleared. A null DataCells
-            // skips this warning and leaves both lists empty.
+            // With zero fields a warning is shown, and like a null DataCells both lists are left
+            // empty.
             if(temp.DataCells!=null && temp.DataCells.Count==0)
             {
                 MessageBox.Show(string.Format("{0}字段数为0，请编辑该模板！",temp.Name),"Cad设计助手",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-                return;
             }
 
             //获取模板属性字段列表写入combobox
@@ -288,11 +287,12 @@ namespace VELTETOR
             NeedReSave = false;
             if (IsChanged != null)
                 IsChanged();//刷新工作状态
-            // The new panel is added first, then index 0 is removed. This expects the parent to be
-            // a SplitterPanel holding this control at index 0.
+            // The new panel is added first, then index 0 is removed and disposed. This expects the
+            // parent to be a SplitterPanel holding this control at index 0.
             TemplateInfo ttl = new TemplateInfo();
             ((SplitterPanel)this.Parent).Controls.Add(ttl);
             ((SplitterPanel)this.Parent).Controls.RemoveAt(0);
+            Dispose();
         }
 
         private void toolStrip1_MouseEnter(object sender, EventArgs e)

@@ -28,9 +28,8 @@ namespace VELTETOR
             try
             {
                 // Adds all rows in one call, then fills them in Hashtable key order, which is
-                // unspecified. An empty table makes Rows.Add throw, and the catch shows the
-                // message.
-                DgvTuQian.Rows.Add(HT.Keys.Count);
+                // unspecified. An empty table adds no rows.
+                if (HT.Keys.Count > 0) DgvTuQian.Rows.Add(HT.Keys.Count);
                 int i = -1;//记录行索引
                 DataGridViewCheckBoxCell CheckCell;
                 DataGridViewTextBoxCell TextCell;
@@ -77,9 +76,18 @@ namespace VELTETOR
                     {
                         // Folder "D" and name "A1" give "D\A1.dwg".
                         Path = string.Format("{0}\\{1}.dwg", DwgPath, row.Cells[1].Value.ToString());
-                        // If a delete throws, files already deleted stay gone, and the grid
-                        // update, callback and close are skipped.
-                        System.IO.File.Delete(Path);
+                        // A file that cannot be deleted is reported and keeps its row and name,
+                        // and the other rows go on.
+                        try
+                        {
+                            System.IO.File.Delete(Path);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "Cad设计助手", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            DeleRows.Add(row);
+                            DelteNames.Add(row.Cells[1].Value.ToString());
+                        }
                     }
                 }
                 //在表格中只保留未删除的行

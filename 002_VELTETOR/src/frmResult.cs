@@ -183,8 +183,8 @@ namespace VELTETOR
                     if (rootItem.Parent == null)
                     {
                         // Field Name values become element names, so each must be a valid XML name
-                        // or the XElement constructor throws; the empty catch below then means no
-                        // file is offered for saving.
+                        // or the XElement constructor throws; the catch below then shows the error
+                        // and no file is offered for saving.
                         root = new XElement(rootItem.Name, new XAttribute("RegField", rootItem.AnalyName), new XAttribute("Value", rootItem.Value));
                         fileElement.Add(root);
                         foreach (AnalyField ana in rootItem.AnaFileds)
@@ -208,7 +208,10 @@ namespace VELTETOR
                     fileElement.Save(OpenFileDialog4.FileName);
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         /// <summary>
         /// 是否有字节点字段
