@@ -26,14 +26,14 @@ namespace VELTETOR.Tests
         public static string Root { get { return Path.GetDirectoryName(Bin); } }
         public static string ModFile { get { return Path.Combine(Root, "ModFile"); } }
 
-        /// <summary>The repository's 002_VELTETOR folder, where the shipped data lives.</summary>
+        /// <summary>The repository's VELTETOR folder, where the shipped data lives.</summary>
         public static string Source
         {
             get
             {
                 DirectoryInfo dir = new DirectoryInfo(Bin);
-                while (!Directory.Exists(Path.Combine(dir.FullName, "002_VELTETOR"))) dir = dir.Parent;
-                return Path.Combine(dir.FullName, "002_VELTETOR");
+                while (!Directory.Exists(Path.Combine(dir.FullName, "VELTETOR"))) dir = dir.Parent;
+                return Path.Combine(dir.FullName, "VELTETOR");
             }
         }
 
