@@ -105,7 +105,7 @@ namespace VELTETOR
             // 
             this.tsEditField.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsEditField.ForeColor = System.Drawing.Color.Black;
-            this.tsEditField.Image = global::VELTETOR.Properties.Resources.sss;
+            this.tsEditField.Image = global::VELTETOR.Properties.Resources.editField;
             this.tsEditField.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsEditField.Name = "tsEditField";
             this.tsEditField.Size = new System.Drawing.Size(23, 22);

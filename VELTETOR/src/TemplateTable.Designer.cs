@@ -137,7 +137,7 @@ namespace VELTETOR
             // toolStripPreview
             // 
             this.toolStripPreview.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripPreview.Image = global::VELTETOR.Properties.Resources.dsfwe;
+            this.toolStripPreview.Image = global::VELTETOR.Properties.Resources.preview;
             this.toolStripPreview.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripPreview.Name = "toolStripPreview";
             this.toolStripPreview.Size = new System.Drawing.Size(23, 22);

@@ -45,9 +45,9 @@ namespace VELTETOR.Properties {
             }
         }
 
-        internal static global::System.Drawing.Bitmap sss {
+        internal static global::System.Drawing.Bitmap editField {
             get {
-                object obj = ResourceManager.GetObject("sss", resourceCulture);
+                object obj = ResourceManager.GetObject("editField", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -59,9 +59,9 @@ namespace VELTETOR.Properties {
             }
         }
 
-        internal static global::System.Drawing.Bitmap dsfwe {
+        internal static global::System.Drawing.Bitmap preview {
             get {
-                object obj = ResourceManager.GetObject("dsfwe", resourceCulture);
+                object obj = ResourceManager.GetObject("preview", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
