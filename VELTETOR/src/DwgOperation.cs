@@ -22,16 +22,16 @@ namespace VELTETOR
         {
             try
             {
-                string strTarRun = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                string baseDwgPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 // The template lives in a ModFile folder beside the assembly's parent folder, not
                 // inside the assembly folder itself.
-                strTarRun = strTarRun.Substring(0, strTarRun.LastIndexOf(Path.DirectorySeparatorChar)) + "\\ModFile\\base.dwg";
-                if (File.Exists(strTarRun))
+                baseDwgPath = baseDwgPath.Substring(0, baseDwgPath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\ModFile\\base.dwg";
+                if (File.Exists(baseDwgPath))
                 {
                     // Inserting the template as a block brings its "_ht" text style into the
                     // drawing. That must happen before TEXTSTYLE is set, or the style name would
                     // not exist yet.
-                    BlockReference blkref = new BlockReference(Point3d.Origin, Tools.GetBlockId(strTarRun));
+                    BlockReference blkref = new BlockReference(Point3d.Origin, Tools.GetBlockId(baseDwgPath));
                     blkref.ScaleFactors = new Scale3d(1.0, 1.0, 1.0);
                     blkref.Rotation = 0.0;
                     Tools.AddToModelSpace(blkref);

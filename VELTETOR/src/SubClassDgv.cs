@@ -192,10 +192,10 @@ namespace VELTETOR
           }
           IsChanged = true;
           //使级别字段的绑定字段列表由存在且存储绑定关系的字段组成
-          List<string> temp = new List<string>();
+          List<string> fieldNames = new List<string>();
           foreach (AnaFieldDefine af in AnalyFieldList)
           {
-              temp.Add(af.Name);
+              fieldNames.Add(af.Name);
           }
           // HtFields maps old analysis field names to new ones from the last field edit. Each
           // binding is renamed once, and the map is then cleared so a later edit does not apply
@@ -219,7 +219,7 @@ namespace VELTETOR
           
 
 
-          LevFieldDefine.fxFieldList = temp;
+          LevFieldDefine.fxFieldList = fieldNames;
           FieldPropertyEdit fpe = new FieldPropertyEdit();
           fpe.SouceList.Clear();
           fpe.SouceList.AddRange(LvFieldList.ToArray());

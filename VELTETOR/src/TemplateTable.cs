@@ -97,7 +97,7 @@ namespace VELTETOR
             //重置页数和总页数，并绑定
             Template temp = frameData.BlockList.Where(p =>p.Name == tempname).Select(t =>t).First();
             DataGridViewComboBoxCell pcodeCell = (DataGridViewComboBoxCell)dgvTable["PageIndex", rowIndex];
-            DataGridViewComboBoxCell pdelCell = (DataGridViewComboBoxCell)dgvTable["TotalPage", rowIndex];
+            DataGridViewComboBoxCell pcountCell = (DataGridViewComboBoxCell)dgvTable["TotalPage", rowIndex];
             List<string> pclist = new List<string>();
 
             // With zero fields a warning is shown, and like a null DataCells both lists are left
@@ -117,13 +117,13 @@ namespace VELTETOR
             }
             //更新显示内容
             pcodeCell.Items.Clear();//清除
-            pdelCell.Items.Clear();//清除
+            pcountCell.Items.Clear();//清除
             pcodeCell.Items.AddRange(pclist.ToArray());
-            pdelCell.Items.AddRange(pclist.ToArray());
+            pcountCell.Items.AddRange(pclist.ToArray());
             // A field chosen for the previous template is reset to "" if the new template does not
             // have it.
             if (pcodeCell.Value != null && !pcodeCell.Items.Contains(pcodeCell.Value.ToString())) pcodeCell.Value = "";
-            if (pdelCell.Value != null && !pdelCell.Items.Contains(pdelCell.Value.ToString())) pdelCell.Value = "";
+            if (pcountCell.Value != null && !pcountCell.Items.Contains(pcountCell.Value.ToString())) pcountCell.Value = "";
         }
 
         /// <summary>

@@ -59,8 +59,8 @@ namespace VELTETOR
         {
             try
             {
-                List<DataGridViewRow> DeleRows = new List<DataGridViewRow>();//要保留的行集合
-                List<string> DelteNames = new List<string>();
+                List<DataGridViewRow> KeptRows = new List<DataGridViewRow>();//要保留的行集合
+                List<string> KeptNames = new List<string>();
                 string Path;//文件路径
                 //逐行处理，删除选中的块文件
                 foreach (DataGridViewRow row in DgvTuQian.Rows)
@@ -69,8 +69,8 @@ namespace VELTETOR
                     // goes to the else branch and its file is deleted.
                     if (((DataGridViewCheckBoxCell)row.Cells[0]).Value != null && !(bool)((DataGridViewCheckBoxCell)row.Cells[0]).Value)//未选中“是否删除”则添加到集合中
                     {
-                        DeleRows.Add(row);
-                        DelteNames.Add(row.Cells[1].Value.ToString());
+                        KeptRows.Add(row);
+                        KeptNames.Add(row.Cells[1].Value.ToString());
                     }
                     else//删除文件中的块
                     {
@@ -85,8 +85,8 @@ namespace VELTETOR
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message, "Cad设计助手", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            DeleRows.Add(row);
-                            DelteNames.Add(row.Cells[1].Value.ToString());
+                            KeptRows.Add(row);
+                            KeptNames.Add(row.Cells[1].Value.ToString());
                         }
                     }
                 }
@@ -94,8 +94,8 @@ namespace VELTETOR
                 DgvTuQian.Rows.Clear();
                 // Clear detached the kept rows first; re-adding a row still owned by the grid
                 // would throw.
-                DgvTuQian.Rows.AddRange(DeleRows.ToArray());
-                UpdateTemplatesNames(DelteNames);//更新调用这个窗体的模板名集合
+                DgvTuQian.Rows.AddRange(KeptRows.ToArray());
+                UpdateTemplatesNames(KeptNames);//更新调用这个窗体的模板名集合
                 this.Close();
             }
             catch (Exception ex)

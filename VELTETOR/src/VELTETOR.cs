@@ -66,7 +66,7 @@ namespace VELTETOR
 
         //增量打印CAD图
         [Autodesk.AutoCAD.Runtime.CommandMethod("xplot", Autodesk.AutoCAD.Runtime.CommandFlags.Session)]
-        public static void CADPlotTest()
+        public static void CADPlot()
         {
             using (VelteTorPlotSet plotform = new VelteTorPlotSet())
             {
@@ -115,13 +115,13 @@ namespace VELTETOR
         [CommandMethod("xplothelp")]
         public static void ShowHelp()
         {
-            string test;
+            string appPath;
             try
             {
-                test = Tools.GetAppPath();
+                appPath = Tools.GetAppPath();
                 // The help file is looked for next to the add-in, in the folder part of the
                 // application path.
-                string helppath = test.Substring(0, test.LastIndexOf("\\")) + "\\producthelp.chm";
+                string helppath = appPath.Substring(0, appPath.LastIndexOf("\\")) + "\\producthelp.chm";
                 if (File.Exists(helppath))
                     System.Diagnostics.Process.Start(helppath);
             }

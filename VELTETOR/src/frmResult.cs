@@ -200,12 +200,12 @@ namespace VELTETOR
                 }
 
 
-                System.Windows.Forms.SaveFileDialog OpenFileDialog4 = new System.Windows.Forms.SaveFileDialog();
-                OpenFileDialog4.FileName = "拆分文件信息";
-                OpenFileDialog4.Filter = "XML文件(*.xml)|*.xml"; //设置要选择的文件的类型
-                if (OpenFileDialog4.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+                saveFileDialog.FileName = "拆分文件信息";
+                saveFileDialog.Filter = "XML文件(*.xml)|*.xml"; //设置要选择的文件的类型
+                if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    fileElement.Save(OpenFileDialog4.FileName);
+                    fileElement.Save(saveFileDialog.FileName);
                 }
             }
             catch (System.Exception ex)
