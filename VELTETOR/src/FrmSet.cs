@@ -142,7 +142,7 @@ namespace VELTETOR
                 // 把窗体隐藏，老的wincad是直接把窗体关闭。
                 this.Hide();
                 // 选择图框，其实是去取图框信息，然后对图框进行huatu。
-                FrameDef.FrameType frm = FrameDef.SelectFrame(cmbFrmtype.Text.ToString(), xyScale, directFlag, labFlag, extNum, id);
+                FrameDef.FrameType frm = FrameDef.SelectFrame(cmbFrmtype.Text, xyScale, directFlag, labFlag, extNum, id);
 
                 // An Id of 9999 from SelectFrame is taken as no frame chosen, and the dialog comes
                 // back without drawing.
@@ -230,7 +230,6 @@ namespace VELTETOR
         private void cmbAddLength_SelectedIndexChanged(object sender, EventArgs e)
         {
             // 改变尺寸。
-            int indx = cmbAddLength.SelectedIndex == 0 ? 0 : int.Parse(cmbAddLength.SelectedItem.ToString());
             // Items are "自动" and then "0" to "9", so the index is shifted by one: "自动" gives -1,
             // "0" gives 0 and "2" gives 2.
             extNum = cmbAddLength.SelectedIndex - 1;

@@ -153,7 +153,7 @@ namespace VELTETOR
                         // The summary goes to SplitPath\<drawing name>\拆分信息.xml, and a numbered
                         // name is used when that file exists.
                         string pth = ds.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\拆分信息";
-                        pth = GetNewName((string)pth, ".xml");
+                        pth = GetNewName(pth, ".xml");
                         XElement ele = new XElement("图纸拆分提取信息");
                         foreach (Region r in ds.Regions)
                         {
@@ -396,7 +396,7 @@ namespace VELTETOR
                 // finally has a target.
                 string newName = ds.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\" + Path.GetFileNameWithoutExtension(curfile) + "(异常)";
                 newName = GetNewName(newName, ".dwg");
-                rg.DwgFile = (string)newName;
+                rg.DwgFile = newName;
             }
             finally
             {
@@ -528,9 +528,8 @@ namespace VELTETOR
                         // "Error". With values "P1", "Civil" and "B-01", the result is
                         // SplitPath\P1\Civil\B-01, and GetNewName then adds ".dwg", so the last
                         // level names the file and the earlier levels name folders.
-                        foreach (LevelField l in LevelFilds)
+                        foreach (LevelField lv in LevelFilds)
                         {
-                            LevelField lv = (LevelField)l;
                             string newdir = string.IsNullOrEmpty(lv.Value) ? "\\Error" : "\\" +HTARX.Tools.SetValidFileName(lv.Value);
                             dire += newdir;
                         }
@@ -584,8 +583,6 @@ namespace VELTETOR
             try
             {
                 //获取图纸信息
-                bool ret = false;
-
                 // Without sub-versions of the selected frame class, no information can be read.
                 if (subClass.Count > 0)
                 {
@@ -631,8 +628,7 @@ namespace VELTETOR
                             }
                         }
                     }
-                    ret = rg.GetInforByPath(tp);
-                    return ret;
+                    return rg.GetInforByPath(tp);
                 }
                 else
                 {
@@ -687,7 +683,7 @@ namespace VELTETOR
             {
                 string newName = ds.SplitPath + "\\" + Path.GetFileNameWithoutExtension(curfile) + "\\" + Path.GetFileNameWithoutExtension(curfile) + "(异常)";
                 newName = GetNewName(newName, ".dwg");
-                rg.DwgFile = (string)newName;
+                rg.DwgFile = newName;
             }
             finally
             {

@@ -111,7 +111,7 @@ namespace VELTETOR
               }
               foreach (XmlNode node in classnode.SelectSingleNode("级别字段").ChildNodes)
               {
-                  Levels.Add(Convert.ToString(node.Attributes[0].Value));
+                  Levels.Add(node.Attributes[0].Value);
                   LevFieldDefine def = new LevFieldDefine()
                   {
                      

@@ -95,7 +95,7 @@ namespace VELTETOR
         private void tabPageInfo(string tempname, int rowIndex)
         {
             //重置页数和总页数，并绑定
-            Template temp = frameData.BlockList.Where(p =>p.Name == tempname).Select(t =>t).First();
+            Template temp = frameData.BlockList.Where(p =>p.Name == tempname).First();
             DataGridViewComboBoxCell pcodeCell = (DataGridViewComboBoxCell)dgvTable["PageIndex", rowIndex];
             DataGridViewComboBoxCell pcountCell = (DataGridViewComboBoxCell)dgvTable["TotalPage", rowIndex];
             List<string> pclist = new List<string>();

@@ -100,9 +100,7 @@ namespace VELTETOR
             XDocument xmlDoc = XDocument.Load(XmlPath);
             List<string> names = new List<string>();
             //模板名称
-            var xmlEle = from element in xmlDoc.Root.Elements()
-                         select element;
-            foreach (XElement ele in xmlEle)
+            foreach (XElement ele in xmlDoc.Root.Elements())
             {
                 names.Add(ele.Attribute("name").Value);
             }
@@ -120,9 +118,8 @@ namespace VELTETOR
                     Type = Convert.ToInt16(tempNode.Attributes("type").First().Value)
                 };
                 //解析DataCell
-                foreach (XElement element in tempNode.Elements("datacell").Elements("field"))
+                foreach (XElement node in tempNode.Elements("datacell").Elements("field"))
                 {
-                    XElement node = element;
                     Template.DataCell dc = new Template.DataCell
                     {
                         Columns = Convert.ToInt32(node.Elements("Columns").First().Value),
@@ -147,9 +144,8 @@ namespace VELTETOR
                     temp.DataCells.Add(dc);
                 }
                 //解析TextCell
-                foreach (XElement element in tempNode.Elements("textcell").Elements("field"))
+                foreach (XElement node in tempNode.Elements("textcell").Elements("field"))
                 {
-                    XElement node = element;
                     Template.TextCell tc = new Template.TextCell
                     {
                         Type = Convert.ToInt32(node.Elements("Type").First().Value),
@@ -243,12 +239,12 @@ namespace VELTETOR
             foreach (DataGridViewRow row in Dgv.Rows)
             {
                 var node = new XElement("AnalysisField",
-                    new XAttribute("AnalysisField", Convert.ToString(row.Cells[0].Value.ToString())),
-                    new XAttribute("StdField", Convert.ToString(row.Cells[1].Value.ToString())),
-                    new XAttribute("Level", Convert.ToString(row.Cells[2].Value.ToString())),
+                    new XAttribute("AnalysisField", row.Cells[0].Value.ToString()),
+                    new XAttribute("StdField", row.Cells[1].Value.ToString()),
+                    new XAttribute("Level", row.Cells[2].Value.ToString()),
                     new XAttribute("RegText", Convert.ToString(row.Cells[3].Value)),
                     new XAttribute("Group", Convert.ToString(row.Cells[4].Value)),
-                    new XAttribute("Templates",Convert.ToString(row.Cells[5].Value.ToString()))
+                    new XAttribute("Templates",row.Cells[5].Value.ToString())
                     );
                 AnaRules.Add(node);
             }
@@ -432,7 +428,7 @@ namespace VELTETOR
                 foreach (XElement ele in xmlRoot.Elements())
                 {
                     // Every direct child of the root must carry a name attribute, or this throws.
-                    if (ele.Attribute("name").Value.ToString() == ClassName)
+                    if (ele.Attribute("name").Value == ClassName)
                     {
                         FindEle = ele;
                         break;
