@@ -207,7 +207,7 @@ namespace VELTETOR
                 // same template.
                 Application.DocumentManager.Open(bs, true);
                 opened = true;
-                Point3d pt = new Point3d(0, 0, 0);
+                Point3d pt = Point3d.Origin;
                 double x = 0;
                 string basePath = Path.GetDirectoryName(Mer.Regions[0].DwgFile) +"\\"+ Mer.Name+".dwg";
                 string dir = Path.GetDirectoryName(Mer.Regions[0].DwgFile) + "\\" + Mer.Name;

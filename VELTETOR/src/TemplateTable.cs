@@ -321,7 +321,7 @@ namespace VELTETOR
                 using (Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.LockDocument())
                 {
                     //首页
-                    Point3d ptbase = new Point3d(0, 0, 0);//基点
+                    Point3d ptbase = Point3d.Origin;//基点
                     //判断第一种图签类型，在制图空间绘制
                     if (System.IO.File.Exists(string.Format(@"{0}\ModDwg\{1}.dwg", curModPath, ftable.firBlkName)))
                     {
