@@ -231,7 +231,7 @@ namespace VELTETOR
             xmlEle.Save(framePath + "\\template.xml");
         }
         //保存字段设置
-        public static bool SaveFields(DataGridView Dgv, string XmlPath, bool bl)
+        public static bool SaveFields(DataGridView Dgv, string XmlPath, bool showMessage)
         {
             #region 写回分析规则
             XElement AnaRuleEle = new XElement("root");
@@ -267,7 +267,7 @@ namespace VELTETOR
             //如果已存在,则删除后重新写入
             if (File.Exists(XmlPath)) File.Delete(XmlPath);
             AnaRuleEle.Save(XmlPath);
-            if (bl) MessageBox.Show("保存成功", "Cad设计助手", MessageBoxButtons.OK,
+            if (showMessage) MessageBox.Show("保存成功", "Cad设计助手", MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
             #endregion
             // The result is always true. Failures surface as exceptions to the caller instead.
@@ -299,7 +299,7 @@ namespace VELTETOR
             return true;
         }
         //保存表框设置表
-        public static void SaveFrameTable(List<FrameData> datalist, bool bl)
+        public static void SaveFrameTable(List<FrameData> datalist, bool showMessage)
         {
             try//第1级开始
             {
@@ -388,7 +388,7 @@ namespace VELTETOR
                 // The target is the ModFile folder next to the folder of the application path. For
                 // example, an app path "D:\\X\\bin" gives "D:\\X\\ModFile\\frame.xml".
                 FramesEle.Save(HTARX.Tools.GetAppPath().Substring(0, HTARX.Tools.GetAppPath().LastIndexOf("\\"))+"\\ModFile\\frame.xml");
-                if (bl) MessageBox.Show("保存成功！", "Cad设计助手", MessageBoxButtons.OK,
+                if (showMessage) MessageBox.Show("保存成功！", "Cad设计助手", MessageBoxButtons.OK,
                      MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
